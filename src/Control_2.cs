@@ -110,32 +110,30 @@ public class Control_2 : MonoBehaviour {
 
 		chocoArribaArbol = Physics2D.OverlapCircle (comprobadorBalon.position, comprobadorPerderBalon, mascaraArribaArbol);
 
-		// The rock and tree branches post the death notice on every physics step while the overlap
-		// lasts, since they have no guard.
 		if (chocoRoca) {
 			animator.SetBool ("caidaRoca", true);
 			GetComponent<Rigidbody2D>().velocity= new Vector2(0, fuerzaCaida);
-			NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
+			if (Finjuego == false) NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
 			Finjuego = true;
 		}
 		if (Cuerpo) {
 			animator.SetBool("caidaArbol",true);
 			GetComponent<Rigidbody2D>().velocity= new Vector2(0, fuerzaCaida);
-			NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
+			if (Finjuego == false) NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
 			Finjuego = true;
 		}
 		// i lets the air hit post its death notice only once.
 		if (chocoVolador && i==false) {
 			animator.SetBool("caidaAire",true);
 			GetComponent<Rigidbody2D>().velocity= new Vector2(0, fuerzaCaida);
-			NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
+			if (Finjuego == false) NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
 			Finjuego = true;
 			i = true;
 		}
 		if (chocoArribaArbol) {
 			animator.SetBool("caidaArribaArbol",true);
 			GetComponent<Rigidbody2D>().velocity= new Vector2(0, fuerzaCaida);
-			NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
+			if (Finjuego == false) NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
 			Finjuego = true;
 			// Setting i here also stops a later air hit from posting a second notice.
 			i = true;

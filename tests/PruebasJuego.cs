@@ -116,26 +116,18 @@ public class PruebasJuego {
 	[InlineData (Escena.Arbol, "caidaArbol")]
 	[InlineData (Escena.Aire, "caidaAire")]
 	[InlineData (Escena.ArribaArbol, "caidaArribaArbol")]
-	public void Cada_choque_mata_y_para_la_carrera (int capa, string parametro) {
+	public void Cada_choque_mata_avisa_una_vez_y_para_la_carrera (int capa, string parametro) {
 		Correr ();
 		var obstaculo = Escena.En (capa, capa == Escena.Arbol ? control.sentircuerpo : control.comprobadorBalon);
+		Escena.Cuadro ();
 		Escena.Cuadro ();
 		Assert.True (animator.GetBool (parametro));
 		Assert.True (control.Finjuego);
 		Assert.Equal (new Vector2 (0, -3), cuerpo.velocity);
-		Assert.Equal ("PersonajeHaMuerto", observador.avisos[^1]);
+		Assert.Single (observador.avisos, "PersonajeHaMuerto");
 		Objeto.Destroy (obstaculo.gameObject);
 		Escena.Cuadro ();
 		Assert.Equal (0f, cuerpo.velocity.x);
-	}
-
-	[Fact]
-	public void El_choque_aereo_avisa_una_sola_vez () {
-		Correr ();
-		Escena.En (Escena.Aire, control.comprobadorBalon);
-		Escena.Cuadro ();
-		Escena.Cuadro ();
-		Assert.Single (observador.avisos, "PersonajeHaMuerto");
 	}
 
 	[Fact]
