@@ -41,7 +41,7 @@ public class Control_2 : MonoBehaviour {
 	private bool barriendo = false;
 	private Animator animator;
 	public bool corriendo;
-	private bool i;
+	private bool cayoEnAire;
 
 	public AudioClip AudioBarrerse;
 	public AudioClip AudioSalto;
@@ -122,21 +122,21 @@ public class Control_2 : MonoBehaviour {
 			if (Finjuego == false) NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
 			Finjuego = true;
 		}
-		// i lets the air hit post its death notice only once.
-		if (chocoVolador && i==false) {
+		// cayoEnAire lets the air hit post its death notice only once.
+		if (chocoVolador && cayoEnAire==false) {
 			animator.SetBool("caidaAire",true);
 			GetComponent<Rigidbody2D>().velocity= new Vector2(0, fuerzaCaida);
 			if (Finjuego == false) NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
 			Finjuego = true;
-			i = true;
+			cayoEnAire = true;
 		}
 		if (chocoArribaArbol) {
 			animator.SetBool("caidaArribaArbol",true);
 			GetComponent<Rigidbody2D>().velocity= new Vector2(0, fuerzaCaida);
 			if (Finjuego == false) NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
 			Finjuego = true;
-			// Setting i here also stops a later air hit from posting a second notice.
-			i = true;
+			// Setting cayoEnAire here also stops a later air hit from posting a second notice.
+			cayoEnAire = true;
 		}
 	}
 	void TimerUpdate () {
