@@ -6,21 +6,18 @@ public class Tutorial : MonoBehaviour
     /// It is static so the choice outlives scene loads.
     /// </summary>
     public static bool ActivarTutorial=true;
-    private bool F1 = true;
 
     // Start is called before the first frame update
     void Start()
     {
-        F1 =ActivarTutorial;
-        Flecha.SetActive(F1);
+        Flecha.SetActive(ActivarTutorial);
     }
 
     void OnMouseDown(){
         
         // Each click flips the flag and the arrow together.
         ActivarTutorial = !ActivarTutorial;
-        F1 =ActivarTutorial;
-        Flecha.SetActive(F1);
+        Flecha.SetActive(ActivarTutorial);
 
     }
    
