@@ -122,7 +122,7 @@ public class Control_2 : MonoBehaviour {
 			if (Finjuego == false) NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
 			Finjuego = true;
 		}
-		// cayoEnAire lets the air hit post its death notice only once.
+		// cayoEnAire lets the air hit branch run only once.
 		if (chocoVolador && cayoEnAire==false) {
 			animator.SetBool("caidaAire",true);
 			GetComponent<Rigidbody2D>().velocity= new Vector2(0, fuerzaCaida);
@@ -135,7 +135,7 @@ public class Control_2 : MonoBehaviour {
 			GetComponent<Rigidbody2D>().velocity= new Vector2(0, fuerzaCaida);
 			if (Finjuego == false) NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
 			Finjuego = true;
-			// Setting cayoEnAire here also stops a later air hit from posting a second notice.
+			// Setting cayoEnAire here also keeps a later air hit from running that branch.
 			cayoEnAire = true;
 		}
 	}
